@@ -22,6 +22,8 @@ public abstract class Play
         foreach (string name in names) Assert.Null(Host.Click(name));
     }
 
+    protected static void Tap(string name, int nth) => Assert.Null(Host.Click(name, nth));
+
     /// <summary>Opens the level from the main menu, after letting that many levels be unlocked.</summary>
     protected static void Open(int level, int unlocked)
     {
