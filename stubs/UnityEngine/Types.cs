@@ -98,9 +98,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random numbers = new System.Random();
-
-        public static void InitState(int seed) => numbers = new System.Random(seed);
+        static readonly System.Random numbers = new System.Random();
 
         /// <summary>From min up to max, max left out; max at or below min gives min.</summary>
         public static int Range(int min, int max) => max <= min ? min : numbers.Next(min, max);

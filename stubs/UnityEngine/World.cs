@@ -151,7 +151,7 @@ namespace UnityEngine
             if (behaviour is MonoBehaviour script && building == 0 && script.owner != null && script.gameObject.activeInHierarchy)
             {
                 if (script.on) Enable(script);
-                else Disable(script);
+                else script.live = false;
             }
         }
 
@@ -290,9 +290,9 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Deactivating or destroying its object stops the script's Updates and coroutines.</summary>
         static void Disable(MonoBehaviour behaviour)
         {
-            if (!behaviour.live) return;
             behaviour.live = false;
             routines.RemoveAll(routine => routine.owner == behaviour);
         }
