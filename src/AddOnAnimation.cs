@@ -59,9 +59,7 @@ public class AddOnAnimation : MonoBehaviour
 
             if (progressBar1.transform.Find("Filler").gameObject.GetComponent<Image>().fillAmount == 0)
             {
-                // Must run before the animation is hidden, because ResetProgressBar picks the bar
-                // by which animation is still active.
-                ResetProgressBar();
+                ResetProgressBar(1);
                 animationAddOnPlate1.SetActive(false);
             }
         }
@@ -77,7 +75,7 @@ public class AddOnAnimation : MonoBehaviour
 
             if (progressBar2.transform.Find("Filler").gameObject.GetComponent<Image>().fillAmount == 0)
             {
-                ResetProgressBar();
+                ResetProgressBar(2);
                 animationAddOnPlate2.SetActive(false);
             }
         }
@@ -93,7 +91,7 @@ public class AddOnAnimation : MonoBehaviour
 
             if (progressBar3.transform.Find("Filler").gameObject.GetComponent<Image>().fillAmount == 0)
             {
-                ResetProgressBar();
+                ResetProgressBar(3);
                 animationAddOnPlate3.SetActive(false);
             }
         }
@@ -102,18 +100,18 @@ public class AddOnAnimation : MonoBehaviour
     /// <summary>
     /// main to reset the Animation 
     /// </summary>
-    public void ResetProgressBar()
+    public void ResetProgressBar(int plate)
     {
-        // Refills only the bar of the lowest-numbered plate whose animation is active.
-        if (animationAddOnPlate1.activeSelf)
+        // Refills the bar of the plate whose add-on has ended.
+        if (plate == 1)
         {
             progressBar1.transform.Find("Filler").gameObject.GetComponent<Image>().fillAmount = 1;
         }
-        else if (animationAddOnPlate2.activeSelf)
+        else if (plate == 2)
         {
             progressBar2.transform.Find("Filler").gameObject.GetComponent<Image>().fillAmount = 1;
         }
-        else if (animationAddOnPlate3.activeSelf)
+        else if (plate == 3)
         {
             progressBar3.transform.Find("Filler").gameObject.GetComponent<Image>().fillAmount = 1;
         }

@@ -48,6 +48,28 @@ public class KitchenTests : Play
     }
 
     [Fact]
+    public void OverlappingAddOnsEachRefillTheirOwnPlatesBar()
+    {
+        Reopen(9, 10);
+        BakedCake("Circle", "Plate1", "Apple");
+        Click("Chocolate", "Circle(Clone)", "Circle", "Plate2", "Apple");
+        Tap("Circle(Clone)", 2);
+        Tap("Circle(Clone)", 2);
+        Click("Oven");
+        Host.Wait(11);
+        Click("Door", "Plate2", "Chocolate");
+        Tap("Circle(Clone)", 2);
+        Host.Wait(4);
+        Click("Wafer");
+        Tap("Circle(Clone)", 2);
+        Host.Wait(1);
+        Click("Wafer", "Circle(Clone)");
+        Host.Wait(3.2f);
+        Assert.Equal(1f, Fill("AddOnBar2"));
+        Assert.InRange(Fill("AddOnBar1"), 0.1f, 0.4f);
+    }
+
+    [Fact]
     public void AMatchingCakeIsServedAndPaidAndTheWindowTakesANewCustomer()
     {
         Open(2, 2);
