@@ -102,7 +102,6 @@ public class CustomerManager : MonoBehaviour
 
     /// <summary>
     /// Runs on every enable, so re-enabling the manager starts all three plates and the oven empty.
-    /// The baked flags are not cleared here, only by ResetCakeBoolValues.
     /// </summary>
     public void ResetBoolValues()
     {
@@ -113,6 +112,10 @@ public class CustomerManager : MonoBehaviour
         isPlate1Filled = false;
         isPlate2Filled = false;
         isPlate3Filled = false;
+
+        isPlate1Baked = false;
+        isPlate2Baked = false;
+        isPlate3Baked = false;
 
         isPlate1FlavourFilled = false;
         isPlate2FlavourFilled = false;
@@ -196,7 +199,7 @@ public class CustomerManager : MonoBehaviour
             GameManager.Instance.middleWindowEngaged = true;
             // select customer
             randomCustomer3to6 = UnityEngine.Random.Range(3, 5);
-            Debug.Log("Random customer is " + randomCustomer);
+            Debug.Log("Random customer is " + randomCustomer3to6);
             customers[randomCustomer3to6].SetActive(true);
             // The walk-in tween.
             customers[randomCustomer3to6].GetComponents<TweenPosition>()[0].ResetToBeginning();
@@ -218,7 +221,7 @@ public class CustomerManager : MonoBehaviour
             GameManager.Instance.leftWindowEngaged = true;
             // select customer
             randomCustomer7to10 = UnityEngine.Random.Range(5, 8);
-            Debug.Log("Random customer is " + randomCustomer);
+            Debug.Log("Random customer is " + randomCustomer7to10);
             customers[randomCustomer7to10].SetActive(true);
             // The walk-in tween.
             customers[randomCustomer7to10].GetComponents<TweenPosition>()[0].ResetToBeginning();

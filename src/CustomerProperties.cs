@@ -216,8 +216,6 @@ public class CustomerProperties : MonoBehaviour
             Debug.Log("RANDOM FRUIT SELECTED is :" + temp1);
             if (temp1 < 3)
             {
-                // Slots are only switched on here, never off, so a fruit or add-on slot from an
-                // earlier order stays visible unless hidden elsewhere.
                 customerRecipe[2].SetActive(true);
                 customerRecipe[2].GetComponent<SpriteRenderer>().sprite = fruits[temp1];
                 
@@ -233,6 +231,10 @@ public class CustomerProperties : MonoBehaviour
                 {
                     thoughtBubble.GetComponent<ItemProperty>().recipe += 7;
                 }
+            }
+            else
+            {
+                customerRecipe[2].SetActive(false);
             }
         }
         if (PlayerPrefs.GetInt("AlmondIncluded") == 1)
@@ -286,6 +288,10 @@ public class CustomerProperties : MonoBehaviour
                     thoughtBubble.GetComponent<ItemProperty>().recipe += "c";
                 }
                 Debug.Log("The Customer String is " + thoughtBubble.GetComponent<ItemProperty>().recipe);
+            }
+            else
+            {
+                customerRecipe[5].SetActive(false);
             }
         }
         

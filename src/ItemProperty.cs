@@ -17,9 +17,9 @@ public class ItemProperty : MonoBehaviour {
     //else, if item has specteh unlocked level and player has reached that level, show the item and mark isLock as 0.
     void Start()
     {
-        // First-run branch. It runs only when neither key exists and the item does not unlock at
-        // level 1, so level-1 items never take it.
-        if (!PlayerPrefs.HasKey(gameObject.name)  && myUnlockLevel != 1 && !PlayerPrefs.HasKey("isLock" + gameObject.name))
+        // Lock branch. It runs when neither key exists, or while the item's level is not yet
+        // unlocked, and the item does not unlock at level 1, so level-1 items never take it.
+        if ((!PlayerPrefs.HasKey(gameObject.name) && !PlayerPrefs.HasKey("isLock" + gameObject.name) || PlayerPrefs.GetInt("UNLOCKED_LEVELS") < myUnlockLevel) && myUnlockLevel != 1)
         {
             Debug.Log(gameObject.name+ " FIRST TIME" );
             // The three clone shapes stay visible and clickable even on first run. Every other
@@ -41,7 +41,7 @@ public class ItemProperty : MonoBehaviour {
                 gameObject.GetComponent<SpriteRenderer>().enabled = true;
                 gameObject.GetComponent<BoxCollider2D>().enabled = true;
             }
-            // Writing both keys makes sure this branch never runs again for this name.
+            // Both keys mark the item locked until its level is unlocked.
             PlayerPrefs.SetInt(gameObject.name, 0);
             PlayerPrefs.SetInt("isLock" + gameObject.name, 1);
         }
