@@ -371,8 +371,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate1Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     Debug.Log(position);
                     if (itemOne.name == "Circle(Clone)")
                     {
@@ -441,8 +440,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate2Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     Debug.Log(position);
                     if (itemOne.name == "Circle(Clone)")
                     {
@@ -500,8 +498,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate3Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     if (itemOne.name == "Circle(Clone)")
                     {
                         // Plate 3's return test excludes x in (-4,0), which covers plate 1's and
@@ -587,8 +584,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate1Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     Debug.Log(position);
                     if (itemOne.name == "Heart(Clone)")
                     {
@@ -639,8 +635,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate2Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     Debug.Log(position);
                     if (itemOne.name == "Heart(Clone)")
                     {
@@ -692,8 +687,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate3Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     if (itemOne.name == "Heart(Clone)")
                     {
                         if (!(position.x < 0.0f && position.x > -4.0f) && !GameManager.Instance.isBurnt)
@@ -743,8 +737,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate1Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     Debug.Log(position);
                     if (itemOne.name == "Square(Clone)")
                     {
@@ -797,8 +790,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate2Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     Debug.Log(position);
                     if (itemOne.name == "Square(Clone)")
                     {
@@ -848,8 +840,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (!isPlate3Filled)
                 {
-                    Vector3 position = new Vector3();
-                    position = itemOne.GetComponent<Transform>().localPosition;
+                    Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                     Debug.Log(position);
                     if (itemOne.name == "Square(Clone)")
                     {
@@ -907,9 +898,8 @@ public class CustomerManager : MonoBehaviour
             {
                 // The cake's running price label.
                 var txt = itemTwo.transform.Find("EarnedCoins").gameObject.GetComponent<Text>();
-                Vector3 position = new Vector3();
                 // The cake's x chooses the plate.
-                position = itemTwo.GetComponent<Transform>().localPosition;
+                Vector3 position = itemTwo.GetComponent<Transform>().localPosition;
                 if (position.x > -4.0f && position.x < -3.0f && isPlate1Filled && !isPlate1FlavourFilled)
                 {
                     itemTwo.GetComponent<ItemProperty>().recipe += "2";
@@ -945,9 +935,8 @@ public class CustomerManager : MonoBehaviour
             if (itemTwo.name != null)
             {
                 var txt = itemTwo.transform.Find("EarnedCoins").gameObject.GetComponent<Text>();
-                Vector3 position = new Vector3();
                 // The cake's x chooses the plate.
-                position = itemTwo.GetComponent<Transform>().localPosition;
+                Vector3 position = itemTwo.GetComponent<Transform>().localPosition;
                         if (position.x > -4.0f && position.x < -3.0f && isPlate1Filled && !isPlate1FlavourFilled)
                         {
                             itemTwo.GetComponent<ItemProperty>().recipe += "3";
@@ -988,9 +977,8 @@ public class CustomerManager : MonoBehaviour
             if (itemTwo.name != null)
             {
                 var txt = itemTwo.transform.Find("EarnedCoins").gameObject.GetComponent<Text>();
-                Vector3 position = new Vector3();
                 // The cake's x chooses the plate.
-                position = itemTwo.GetComponent<Transform>().localPosition;
+                Vector3 position = itemTwo.GetComponent<Transform>().localPosition;
                 if (position.x > -4.0f && position.x < -3.0f && isPlate1Filled && !isPlate1FlavourFilled)
                 {
                     itemTwo.GetComponent<ItemProperty>().recipe += "1";
@@ -1038,9 +1026,8 @@ public class CustomerManager : MonoBehaviour
         if (itemOne.name == GetNameOfItem(itemOne.name) && itemTwo.name == "Oven")
         {
 
-            Vector3 position = new Vector3();
             // The cake's x chooses the plate.
-            position = itemOne.GetComponent<Transform>().localPosition;
+            Vector3 position = itemOne.GetComponent<Transform>().localPosition;
             Debug.Log("In the Oven");
 
             
@@ -1184,9 +1171,8 @@ public class CustomerManager : MonoBehaviour
         else
         if (itemOne.name == GetNameOfFruit(itemOne.name) && itemTwo.name == GetNameOfItem(itemTwo.name))
         {
-            Vector3 position = new Vector3();
             // The cake's x chooses the plate.
-            position = itemTwo.GetComponent<Transform>().localPosition;
+            Vector3 position = itemTwo.GetComponent<Transform>().localPosition;
             if (position.x > -4.0f && position.x < -3.0f && isChocolatePouredP1 && !isFruitSelectedP1)
             {
                 if(itemOne.name == "AppleFruit")
@@ -1264,9 +1250,8 @@ public class CustomerManager : MonoBehaviour
         else
          if (itemOne.name == "Almond" && itemTwo.name == GetNameOfItem(itemTwo.name))
         {
-            Vector3 position = new Vector3();
             // The cake's x chooses the plate.
-            position = itemTwo.GetComponent<Transform>().localPosition;
+            Vector3 position = itemTwo.GetComponent<Transform>().localPosition;
             if (position.x > -4.0f && position.x < -3.0f && isChocolatePouredP1 && !isAlmondSelectedP1)
             {
                 itemTwo.GetComponent<ItemProperty>().recipe += "8";
@@ -1305,9 +1290,8 @@ public class CustomerManager : MonoBehaviour
         else
          if (itemOne.name == "Bunty" && itemTwo.name == GetNameOfItem(itemTwo.name))
         {
-            Vector3 position = new Vector3();
             // The cake's x chooses the plate.
-            position = itemTwo.GetComponent<Transform>().localPosition;
+            Vector3 position = itemTwo.GetComponent<Transform>().localPosition;
             if (position.x > -4.0f && position.x < -3.0f && isChocolatePouredP1 && !isBuntySelectedP1)
             {
                 itemTwo.GetComponent<ItemProperty>().recipe += "9";
@@ -1352,9 +1336,8 @@ public class CustomerManager : MonoBehaviour
         if (itemOne.name == GetNameOfAddOn(itemOne.name) && itemTwo.name == GetNameOfItem(itemTwo.name))
         {
 
-            Vector3 position = new Vector3();
             // The cake's x chooses the plate.
-            position = itemTwo.GetComponent<Transform>().localPosition;
+            Vector3 position = itemTwo.GetComponent<Transform>().localPosition;
             
             if (position.x > -4.0f && position.x < -3.0f && isChocolatePouredP1 && !isAddOnSelectedP1)
             {
@@ -1435,8 +1418,7 @@ public class CustomerManager : MonoBehaviour
             {
                 // Cleared before paying out.
                 matched = false;
-                Vector3 position = new Vector3();
-                position = itemOne.GetComponent<Transform>().localPosition;
+                Vector3 position = itemOne.GetComponent<Transform>().localPosition;
                
 
                 // Serve bands are plate 3 (3,4), plate 2 (-1.9,0.91) and plate 1 (-4,-3). The
