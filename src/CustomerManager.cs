@@ -26,9 +26,9 @@ public class CustomerManager : MonoBehaviour
     public GameObject[] customers; //To store our customer reference in array
     int randomCustomer = 0; // For getting random customer
     public GameObject dustBin;
-    int randomCustomer1to2 = 0;
-    int randomCustomer3to6 = 0;
-    int randomCustomer7to10 = 0;
+    int randomRightCustomer = 0;
+    int randomMiddleCustomer = 0;
+    int randomLeftCustomer = 0;
    //  This is referance of our ovens used in our game
     public OvenProcess ovenProcess;
 
@@ -170,13 +170,13 @@ public class CustomerManager : MonoBehaviour
                 {
                     GameManager.Instance.rightWindowEngaged = true;
                     // Gives 0, 1 or 2.
-                    randomCustomer1to2 = UnityEngine.Random.Range(0, 3);
-                    customers[randomCustomer1to2].SetActive(true);
-                    customers[randomCustomer1to2].GetComponents<TweenPosition>()[0].ResetToBeginning();
+                    randomRightCustomer = UnityEngine.Random.Range(0, 3);
+                    customers[randomRightCustomer].SetActive(true);
+                    customers[randomRightCustomer].GetComponents<TweenPosition>()[0].ResetToBeginning();
                     // The walk-in tween.
-                    customers[randomCustomer1to2].GetComponents<TweenPosition>()[0].PlayForward();
+                    customers[randomRightCustomer].GetComponents<TweenPosition>()[0].PlayForward();
                     // The customer's wanted cake is rolled here.
-                    customers[randomCustomer1to2].GetComponent<CustomerProperties>().GenerateRandomRecipe();
+                    customers[randomRightCustomer].GetComponent<CustomerProperties>().GenerateRandomRecipe();
                 }
                 if (GameManager.Instance.currentLevel >= 3 && GameManager.Instance.currentLevel <= 6 && !GameManager.Instance.middleWindowEngaged)
                 {
@@ -198,14 +198,14 @@ public class CustomerManager : MonoBehaviour
         {
             GameManager.Instance.middleWindowEngaged = true;
             // select customer
-            randomCustomer3to6 = UnityEngine.Random.Range(3, 5);
-            Debug.Log("Random customer is " + randomCustomer3to6);
-            customers[randomCustomer3to6].SetActive(true);
+            randomMiddleCustomer = UnityEngine.Random.Range(3, 5);
+            Debug.Log("Random customer is " + randomMiddleCustomer);
+            customers[randomMiddleCustomer].SetActive(true);
             // The walk-in tween.
-            customers[randomCustomer3to6].GetComponents<TweenPosition>()[0].ResetToBeginning();
-            customers[randomCustomer3to6].GetComponents<TweenPosition>()[0].PlayForward();
+            customers[randomMiddleCustomer].GetComponents<TweenPosition>()[0].ResetToBeginning();
+            customers[randomMiddleCustomer].GetComponents<TweenPosition>()[0].PlayForward();
             // The wanted cake is rolled for the middle window.
-            customers[randomCustomer3to6].GetComponent<CustomerProperties>().GenerateRandomRecipe();
+            customers[randomMiddleCustomer].GetComponent<CustomerProperties>().GenerateRandomRecipe();
         }
     }
     public void CustomerAppearenceAfterInterval2()
@@ -220,14 +220,14 @@ public class CustomerManager : MonoBehaviour
         {
             GameManager.Instance.leftWindowEngaged = true;
             // select customer
-            randomCustomer7to10 = UnityEngine.Random.Range(5, 8);
-            Debug.Log("Random customer is " + randomCustomer7to10);
-            customers[randomCustomer7to10].SetActive(true);
+            randomLeftCustomer = UnityEngine.Random.Range(5, 8);
+            Debug.Log("Random customer is " + randomLeftCustomer);
+            customers[randomLeftCustomer].SetActive(true);
             // The walk-in tween.
-            customers[randomCustomer7to10].GetComponents<TweenPosition>()[0].ResetToBeginning();
-            customers[randomCustomer7to10].GetComponents<TweenPosition>()[0].PlayForward();
+            customers[randomLeftCustomer].GetComponents<TweenPosition>()[0].ResetToBeginning();
+            customers[randomLeftCustomer].GetComponents<TweenPosition>()[0].PlayForward();
             // The wanted cake is rolled for the left window.
-            customers[randomCustomer7to10].GetComponent<CustomerProperties>().GenerateRandomRecipe();
+            customers[randomLeftCustomer].GetComponent<CustomerProperties>().GenerateRandomRecipe();
         }
     }
 
@@ -1601,15 +1601,15 @@ public class CustomerManager : MonoBehaviour
         // The right window is matched by tray x.
         if (pos.x > 2.5 && pos.x < 2.7)
         {
-            customers[randomCustomer1to2].GetComponent<CustomerProperties>().OnCustomerTimeEnd();
+            customers[randomRightCustomer].GetComponent<CustomerProperties>().OnCustomerTimeEnd();
         }
         else if (pos.x > -0.4 && pos.x < -0.2)
         {
-            customers[randomCustomer3to6].GetComponent<CustomerProperties>().OnCustomerTimeEnd();
+            customers[randomMiddleCustomer].GetComponent<CustomerProperties>().OnCustomerTimeEnd();
         }
         else if (pos.x > -4f && pos.x < -3f)
         {
-            customers[randomCustomer7to10].GetComponent<CustomerProperties>().OnCustomerTimeEnd();
+            customers[randomLeftCustomer].GetComponent<CustomerProperties>().OnCustomerTimeEnd();
 
         }
     }
@@ -1804,28 +1804,28 @@ public class CustomerManager : MonoBehaviour
     /// Shows the flavour layer and clears the tick selection. The fill helpers below do the same
     /// for their own child.
     /// </summary>
-    public void FillVanilla(GameObject itemTwo1)
+    public void FillVanilla(GameObject cake)
     {
-        itemTwo1.transform.Find("Vanilla").gameObject.SetActive(true);
-        itemTwo1.transform.Find("Tick").gameObject.SetActive(false);
+        cake.transform.Find("Vanilla").gameObject.SetActive(true);
+        cake.transform.Find("Tick").gameObject.SetActive(false);
         GameManager.Instance.tickCount = 0;
     }
     /// <summary>
     /// Shows the strawberry layer.
     /// </summary>
-    public void FillStrawberry(GameObject itemTwo1)
+    public void FillStrawberry(GameObject cake)
     {
-        itemTwo1.transform.Find("Strawberry").gameObject.SetActive(true);
-        itemTwo1.transform.Find("Tick").gameObject.SetActive(false);
+        cake.transform.Find("Strawberry").gameObject.SetActive(true);
+        cake.transform.Find("Tick").gameObject.SetActive(false);
         GameManager.Instance.tickCount = 0;
     }
     /// <summary>
     /// Shows the apple layer.
     /// </summary>
-    public void FillApple(GameObject itemTwo1)
+    public void FillApple(GameObject cake)
     {
-        itemTwo1.transform.Find("Apple").gameObject.SetActive(true);
-        itemTwo1.transform.Find("Tick").gameObject.SetActive(false);
+        cake.transform.Find("Apple").gameObject.SetActive(true);
+        cake.transform.Find("Tick").gameObject.SetActive(false);
         GameManager.Instance.tickCount = 0;
     }
 

@@ -96,12 +96,12 @@ public class CustomerProperties : MonoBehaviour
     }
     IEnumerator NextCustomerDelay()
     {
-        GameObject temp = transform.Find("ThoughtBubble").gameObject;
-        temp.GetComponent<SpriteRenderer>().enabled = false;
+        GameObject bubble = transform.Find("ThoughtBubble").gameObject;
+        bubble.GetComponent<SpriteRenderer>().enabled = false;
         // The bar is refilled before being hidden so the next customer starts with full patience.
         customerProgressBar.GetComponent<Image>().fillAmount = 1;
         customerProgressBar.transform.parent.gameObject.SetActive(false);
-        temp.transform.Find("~Recipe").gameObject.SetActive(false);
+        bubble.transform.Find("~Recipe").gameObject.SetActive(false);
         // The delay lets the leaving tween play before the position tween is reset for the next
         // arrival.
         yield return new WaitForSeconds(1.4f);
@@ -112,9 +112,9 @@ public class CustomerProperties : MonoBehaviour
     {
         Debug.Log("In the customerResetter");
         transform.Find("ThoughtBubble").gameObject.GetComponent<BoxCollider2D>().enabled = true;
-        GameObject tempp = transform.Find("ThoughtBubble").gameObject;
-        tempp.gameObject.GetComponent<TweenAlpha>().ResetToBeginning();
-        tempp.gameObject.GetComponent<TweenAlpha>().enabled = false;
+        GameObject bubble = transform.Find("ThoughtBubble").gameObject;
+        bubble.GetComponent<TweenAlpha>().ResetToBeginning();
+        bubble.GetComponent<TweenAlpha>().enabled = false;
         GetComponents<TweenPosition>()[0].ResetToBeginning();
     }
     public void GenerateRandomRecipe()
@@ -151,14 +151,14 @@ public class CustomerProperties : MonoBehaviour
                 Debug.Log("ENTERED IN RANDSHAPE 1");
                 // Flavour index is 1-based here and shifted by one for the sprite lookup, so
                 // "FlavourRange" must not exceed the flavour sprite array length plus one.
-                int temp3 = UnityEngine.Random.Range(1, PlayerPrefs.GetInt("FlavourRange"));
-                Debug.Log("RANDOM FLAVOUR SELECTED is :" + temp3);
+                int flavour = UnityEngine.Random.Range(1, PlayerPrefs.GetInt("FlavourRange"));
+                Debug.Log("RANDOM FLAVOUR SELECTED is :" + flavour);
                 customerRecipe[0].SetActive(true);
-                customerRecipe[0].GetComponent<SpriteRenderer>().sprite = shapeRoundFlavour[temp3 - 1];
+                customerRecipe[0].GetComponent<SpriteRenderer>().sprite = shapeRoundFlavour[flavour - 1];
                 // customerCake mirrors the recipe for shape, flavour, chocolate and the almond and
                 // bunty codes, but not for fruit or add-on codes, so the two strings can differ.
-                GameManager.Instance.customerCake += temp3;
-                thoughtBubble.GetComponent<ItemProperty>().recipe += temp3;
+                GameManager.Instance.customerCake += flavour;
+                thoughtBubble.GetComponent<ItemProperty>().recipe += flavour;
                 customerRecipe[1].SetActive(true);
                 customerRecipe[1].GetComponent<SpriteRenderer>().sprite = shapeChocolate[0];
                 GameManager.Instance.customerCake += 4;
@@ -170,12 +170,12 @@ public class CustomerProperties : MonoBehaviour
                 thoughtBubble.GetComponent<ItemProperty>().recipe = "H";
                 GameManager.Instance.customerCake = "H";
                 Debug.Log("ENTERED IN RANDSHAPE 2");
-                int temp3 = UnityEngine.Random.Range(1, PlayerPrefs.GetInt("FlavourRange"));
-                Debug.Log("RANDOM FLAVOUR SELECTED is :" + temp3);
+                int flavour = UnityEngine.Random.Range(1, PlayerPrefs.GetInt("FlavourRange"));
+                Debug.Log("RANDOM FLAVOUR SELECTED is :" + flavour);
                 customerRecipe[0].SetActive(true);
-                customerRecipe[0].GetComponent<SpriteRenderer>().sprite = shapeHeartFlavour[temp3 - 1];
-                GameManager.Instance.customerCake += temp3;
-                thoughtBubble.GetComponent<ItemProperty>().recipe += temp3;
+                customerRecipe[0].GetComponent<SpriteRenderer>().sprite = shapeHeartFlavour[flavour - 1];
+                GameManager.Instance.customerCake += flavour;
+                thoughtBubble.GetComponent<ItemProperty>().recipe += flavour;
                 customerRecipe[1].SetActive(true);
                 // Each shape uses its own chocolate sprite index while the recipe code stays 4.
                 customerRecipe[1].GetComponent<SpriteRenderer>().sprite = shapeChocolate[2];
@@ -188,12 +188,12 @@ public class CustomerProperties : MonoBehaviour
                 thoughtBubble.GetComponent<ItemProperty>().recipe = "S";
                 GameManager.Instance.customerCake = "S";
                 Debug.Log("ENTERED IN RANDSHAPE 3");
-                int temp3 = UnityEngine.Random.Range(1, PlayerPrefs.GetInt("FlavourRange"));
-                Debug.Log("RANDOM FLAVOUR SELECTED is :" + temp3);
+                int flavour = UnityEngine.Random.Range(1, PlayerPrefs.GetInt("FlavourRange"));
+                Debug.Log("RANDOM FLAVOUR SELECTED is :" + flavour);
                 customerRecipe[0].SetActive(true);
-                customerRecipe[0].GetComponent<SpriteRenderer>().sprite = shapeSquareFlavour[temp3 - 1];
-                GameManager.Instance.customerCake += temp3;
-                thoughtBubble.GetComponent<ItemProperty>().recipe += temp3;
+                customerRecipe[0].GetComponent<SpriteRenderer>().sprite = shapeSquareFlavour[flavour - 1];
+                GameManager.Instance.customerCake += flavour;
+                thoughtBubble.GetComponent<ItemProperty>().recipe += flavour;
                 customerRecipe[1].SetActive(true);
                 customerRecipe[1].GetComponent<SpriteRenderer>().sprite = shapeChocolate[1];
                 thoughtBubble.GetComponent<ItemProperty>().recipe += 4;
@@ -205,29 +205,29 @@ public class CustomerProperties : MonoBehaviour
     }
     public void FABAselection()
     {
-        int temp1;
+        int roll;
         // Extras are appended in a fixed order, fruit, almond, bunty, add-on, so matching code
         // strings depends on this order, e.g. "H2458w".
         if (PlayerPrefs.GetInt("FruitsIncluded") == 1)
         {
             // Range(0, 4) gives 0 to 3; 3 means no fruit, so a fruit appears three times in four
             // and adds code 5, 6 or 7.
-            temp1 = UnityEngine.Random.Range(0, 4);
-            Debug.Log("RANDOM FRUIT SELECTED is :" + temp1);
-            if (temp1 < 3)
+            roll = UnityEngine.Random.Range(0, 4);
+            Debug.Log("RANDOM FRUIT SELECTED is :" + roll);
+            if (roll < 3)
             {
                 customerRecipe[2].SetActive(true);
-                customerRecipe[2].GetComponent<SpriteRenderer>().sprite = fruits[temp1];
+                customerRecipe[2].GetComponent<SpriteRenderer>().sprite = fruits[roll];
                 
-                if (temp1 == 0)
+                if (roll == 0)
                 {
                     thoughtBubble.GetComponent<ItemProperty>().recipe += 5;
                 }
-                else if (temp1 == 1)
+                else if (roll == 1)
                 {
                     thoughtBubble.GetComponent<ItemProperty>().recipe += 6;
                 }
-                else if (temp1 == 2)
+                else if (roll == 2)
                 {
                     thoughtBubble.GetComponent<ItemProperty>().recipe += 7;
                 }
@@ -240,9 +240,9 @@ public class CustomerProperties : MonoBehaviour
         if (PlayerPrefs.GetInt("AlmondIncluded") == 1)
         {
             // Range(1, 3) gives 1 or 2, an even chance of almond (code 8).
-            temp1 = UnityEngine.Random.Range(1, 3);
-            Debug.Log("IS ALMOND SELECTED :" + temp1);
-            if (temp1 == 1)
+            roll = UnityEngine.Random.Range(1, 3);
+            Debug.Log("IS ALMOND SELECTED :" + roll);
+            if (roll == 1)
             {
                 customerRecipe[3].SetActive(true);
                 thoughtBubble.GetComponent<ItemProperty>().recipe += 8;
@@ -256,9 +256,9 @@ public class CustomerProperties : MonoBehaviour
         if (PlayerPrefs.GetInt("BuntyIncluded") == 1)
         {
             // Same even chance for bunty, which adds code 9.
-            temp1 = UnityEngine.Random.Range(1, 3);
-            Debug.Log("IS BUNTY SELECTED :" + temp1);
-            if (temp1 == 1)
+            roll = UnityEngine.Random.Range(1, 3);
+            Debug.Log("IS BUNTY SELECTED :" + roll);
+            if (roll == 1)
             {
                 customerRecipe[4].SetActive(true);
                 thoughtBubble.GetComponent<ItemProperty>().recipe += 9;
@@ -273,17 +273,17 @@ public class CustomerProperties : MonoBehaviour
         {
             // Add-on appears for 0 or 1 only, half the time, appending "w" or "c" after all digit
             // codes.
-            temp1 = UnityEngine.Random.Range(0, 4);
-            Debug.Log("RANDOM ADDONS SELECTED is :" + temp1);
-            if (temp1 < 2)
+            roll = UnityEngine.Random.Range(0, 4);
+            Debug.Log("RANDOM ADDONS SELECTED is :" + roll);
+            if (roll < 2)
             {
                 customerRecipe[5].SetActive(true);
-                customerRecipe[5].GetComponent<SpriteRenderer>().sprite = addOns[temp1];
-                if (temp1 == 0)
+                customerRecipe[5].GetComponent<SpriteRenderer>().sprite = addOns[roll];
+                if (roll == 0)
                 {
                     thoughtBubble.GetComponent<ItemProperty>().recipe += "w";
                 }
-                else if (temp1 == 1)
+                else if (roll == 1)
                 {
                     thoughtBubble.GetComponent<ItemProperty>().recipe += "c";
                 }
