@@ -13,7 +13,7 @@ public class LevelProperties : MonoBehaviour {
     {
         //each time before the scene starts, check if the level is unlocked... if unlocked
         //switch off the lock image attached to it
-        int i = PlayerPrefs.GetInt("UNLOCKED_LEVELS");
+        int unlockedLevels = PlayerPrefs.GetInt("UNLOCKED_LEVELS");
         Debug.Log(PlayerPrefs.GetInt("UNLOCKED_LEVELS"));
         // The button name must parse as an integer, or int.Parse throws. Every level up to
         // UNLOCKED_LEVELS is opened.
@@ -25,7 +25,7 @@ public class LevelProperties : MonoBehaviour {
 
         // The pointer marks only the highest unlocked level. With UNLOCKED_LEVELS at 4, only
         // button "4" gets it.
-        if (gameObject.name == i.ToString())
+        if (gameObject.name == unlockedLevels.ToString())
         {
             transform.Find("pointer").gameObject.SetActive(true);
             transform.Find("pointer").gameObject.GetComponent<TweenPosition>().ResetToBeginning();
